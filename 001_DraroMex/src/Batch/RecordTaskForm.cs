@@ -12,6 +12,7 @@ using System.Xml.Serialization;
 using DraroMex.Common;
 using DraroMex.Record;
 using DraroMex.Properties;
+using Silmoon.Utility;
 
 namespace DraroMex.Batch
 {
@@ -86,9 +87,9 @@ namespace DraroMex.Batch
         }
         private void ctlAnalysisTasksButton_Click(object sender, EventArgs e)
         {
-            dplib.Record[] rs = _g._dnspod.GetRecords(_domainID).Records;
+            RecordInfo[] rs = _g._dnspod.GetRecords(_domainID).Records;
 
-            dplib.Record inputInfo = new dplib.Record();
+            RecordInfo inputInfo = new RecordInfo();
             inputInfo.Subname = ctlSubDomainTextBox.Text;
             // The type list is ordered so that index 0 is item "1,A…". Adding 1 turns the index
             // into the numbered RecordType value.
@@ -98,13 +99,13 @@ namespace DraroMex.Batch
             inputInfo.Isp = ctlISPDropDownList.SelectedItem.ToString();
             inputInfo.Value = ctlValueTextBox.Text;
 
-            DNSPodFilter fl = new DNSPodFilter();
+            TaskGetClass fl = new TaskGetClass();
             _fp.FilterInfo = inputInfo;
             _fp.fISP = ctlISPCheckBox.Checked;
             _fp.fSubname = ctlSubNameCheckBox.Checked;
             _fp.fType = ctlRecordTypeCheckBox.Checked;
             _fp.fValue = ctlValueCheckBox.Checked;
-            dplib.Record[] rt = fl.Find(rs, _fp);
+            RecordInfo[] rt = fl.GetTasksArray(rs, _fp);
 
             // Saving is refused until this is set, so analysis must run first. The _fp saved is
             // the filter from the last analysis.

@@ -30,7 +30,7 @@ namespace DraroMex.DDNS
         
         
 
-        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, int clientID)
+        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, ITcpReader clientID)
         {
             string strData = _tcp.DataEncoding.GetString(data);
             string[] strSplits = strData.Split(new string[] { "`" }, StringSplitOptions.None);

@@ -32,7 +32,7 @@ namespace DraroMex.DDNS
             Show();
         }
 
-        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, int clientID)
+        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, ITcpReader clientID)
         {
             string dataString = _tcp.DataEncoding.GetString(data);
             // Messages are backtick-separated fields; field 0 picks the handler. Only "system"
@@ -45,7 +45,7 @@ namespace DraroMex.DDNS
                     break;
             }
         }
-        private void __system(string dataString, string[] cmdArr, int clientID)
+        private void __system(string dataString, string[] cmdArr, ITcpReader clientID)
         {
             switch (cmdArr[1])
             {
@@ -68,7 +68,7 @@ namespace DraroMex.DDNS
 
         }
 
-        private void __system_text(string dataString, string[] cmdArr, int clientID)
+        private void __system_text(string dataString, string[] cmdArr, ITcpReader clientID)
         {
             switch (cmdArr[2])
             {
@@ -87,7 +87,7 @@ namespace DraroMex.DDNS
                     break;
             }
         }
-        private void __system_message(string dataString, string[] cmdArr, int clientID)
+        private void __system_message(string dataString, string[] cmdArr, ITcpReader clientID)
         {
             switch (cmdArr[2])
             {
@@ -109,7 +109,7 @@ namespace DraroMex.DDNS
                     break;
             }
         }
-        private void __system_info(string dataString, string[] cmdArr, int clientID)
+        private void __system_info(string dataString, string[] cmdArr, ITcpReader clientID)
         {
             switch (cmdArr[2].Split(':')[0])
             {
@@ -128,7 +128,7 @@ namespace DraroMex.DDNS
                     break;
             }
         }
-        private void __system_list(string dataString, string[] cmdArr, int clientID)
+        private void __system_list(string dataString, string[] cmdArr, ITcpReader clientID)
         {
             switch (cmdArr[2])
             {
@@ -138,7 +138,7 @@ namespace DraroMex.DDNS
             }
 
         }
-        private void __system_list_ddnsunit(string dataString, string[] cmdArr, int clientID)
+        private void __system_list_ddnsunit(string dataString, string[] cmdArr, ITcpReader clientID)
         {
             // The payload is tab-separated with at least four fields. Fields are reordered to fit
             // the columns: field 2 is the host name, 0 the domain, 3 the TTL and 1 the DomainID.
@@ -146,7 +146,7 @@ namespace DraroMex.DDNS
 
             listView1.Items.Add(new ListViewItem(new string[] { unit[2], unit[0], unit[3], unit[1] }));
         }
-        private void __system_action(string dataString, string[] cmdArr, int clientID)
+        private void __system_action(string dataString, string[] cmdArr, ITcpReader clientID)
         {
             switch (cmdArr[2])
             {

@@ -7,11 +7,7 @@ using Silmoon;
 using Silmoon.Windows.Win32;
 using System.Xml;
 using DraroMex.Common;
-using DraroMex.XmlConfig;
-using DraroMex.DNSPodApp;
 using DraroMex.MainApp;
-using DNSPodServices;
-using Silmoon.Data;
 using Silmoon.Windows;
 using Silmoon.Windows.Forms;
 

@@ -381,6 +381,11 @@ namespace DraroMex.DNSPodServ
             new DNSPodServInstaller(this).ShowDialog();
         }
 
+        private void 退出XToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void 保存SToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SubmitConfig();

@@ -92,7 +92,7 @@ namespace DraroMex.Manager
             // The domain is spliced into a message that uses '`' and '|' as field separators, so
             // input holding either is refused and the lookup is treated as not found.
             bool domainIsSafe = domain == null || (domain.IndexOf('`') < 0 && domain.IndexOf('|') < 0);
-            if(domainIsSafe && websocket.ConnectTo(System.Net.Dns.GetHostAddresses("eventserver.example")[0], 45786).Success)
+            if(domainIsSafe && websocket.ConnectTo(System.Net.Dns.GetHostAddresses(System.Configuration.ConfigurationManager.AppSettings["EventServerHost"])[0], 45786).Success)
             {
                 websocket.SendString("receive message");
                 _g.StatusTextLabel.Text = websocket.DataEncoding.GetString(websocket.Read(20, 100));

@@ -442,7 +442,7 @@ namespace DraroMex.Tools
         void _th_net_check()
         {
             this.processWaitingBar1.Start();
-            TcpResult tcpresult = tcp.ConnectTo(System.Net.IPAddress.Parse("203.0.113.10"), 19561);
+            TcpResult tcpresult = tcp.ConnectTo(System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["CheckServerAddress"]), 19561);
             tcp.SendString(this._domain + "\r\n");
         }
 
