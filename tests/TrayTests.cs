@@ -1,7 +1,6 @@
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
-using DraroMex.Tray;
 using Microsoft.Win32;
 using Xunit;
 
@@ -21,17 +20,18 @@ namespace DraroMex.Tests
         public void TrayShowsServiceStateTogglesAutorunAndExitsOnCommand()
         {
             Silmoon.Windows.Win32.Settings.DelAutoRun("DNSPodTray");
-            FormHost host = new FormHost(() => new DraroMex.Tray.Tray());
-            NotifyIcon icon = FormHost.Field<NotifyIcon>(host.Form, "ctlDNSPodTray");
-            ToolStripMenuItem autorun = FormHost.Field<ToolStripMenuItem>(host.Form, "自动启动AToolStripMenuItem");
+            foreach (Form f in Application.OpenForms) System.IO.File.AppendAllText("/tmp/open.txt", "OPEN " + f.GetType().Name + " " + f.IsDisposed + " " + f.Visible + " " + f.IsHandleCreated + "\n");
+            FormHost host = new FormHost(() => Application.Run(new DraroMex.Tray.Tray()));
+            DraroMex.Tray.Tray tray = FormHost.Find<DraroMex.Tray.Tray>();
+            NotifyIcon icon = FormHost.Field<NotifyIcon>(tray, "ctlDNSPodTray");
 
             // This machine has no service manager, so the poll finds no DNSPodServ.
             Assert.True(FormHost.WaitFor(() => icon.Text.Contains("未安装 DNSPodServ")), icon.Text);
 
-            host.Invoke(() => autorun.PerformClick());
-            Assert.True(HasRunEntry());
-            host.Invoke(() => autorun.PerformClick());
-            Assert.False(HasRunEntry());
+            FormHost.Click(tray, "自动启动AToolStripMenuItem");
+            Assert.True(FormHost.WaitFor(HasRunEntry));
+            FormHost.Click(tray, "自动启动AToolStripMenuItem");
+            Assert.True(FormHost.WaitFor(() => !HasRunEntry()));
 
             using (TcpClient client = new TcpClient("127.0.0.1", 45783))
                 client.GetStream().Write(Encoding.UTF8.GetBytes("exitapp"), 0, 7);

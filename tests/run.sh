@@ -7,7 +7,7 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 # The runner sits beside the tests, so the program folder the forms use is tests/bin.
 cp "$runner"/* tests/bin/
 export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x1024x24" mono tests/bin/xunit.console.exe tests/bin/DraroMex.Tests.dll -noappdomain -parallel none 2>&1 | tee tests/bin/result.txt
+xvfb-run -a -s "-screen 0 1280x1024x24" mono tests/bin/xunit.console.exe tests/bin/DraroMex.Tests.dll -parallel none 2>&1 | tee tests/bin/result.txt
 status=${PIPESTATUS[0]}
 line=$(grep -E "Total: [0-9]+" tests/bin/result.txt | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")

@@ -170,8 +170,13 @@ namespace Silmoon.Net
                 return _received.Count > 0 ? _received.Dequeue() : new byte[0];
         }
 
+        /// <summary>
+        /// Listens in the background; each message is handed on through the caller's
+        /// synchronization context (a form's thread), or on the reading thread where there is none.
+        /// </summary>
         public void AsyncStartListen(IPAddress address, int port)
         {
+            SynchronizationContext context = SynchronizationContext.Current;
             _listener = new TcpListener(address, port);
             Thread t = new Thread(() =>
             {
@@ -181,7 +186,11 @@ namespace Silmoon.Net
                     while (true)
                     {
                         Socket client = _listener.AcceptSocket();
-                        new TcpConnection(client).StartReading(Received);
+                        new TcpConnection(client).StartReading((from, data) =>
+                        {
+                            if (context == null) Received(from, data);
+                            else context.Post(state => Received(from, data), null);
+                        });
                     }
                 }
                 catch (Exception ex)
