@@ -76,9 +76,15 @@ namespace Silmoon.Net
         public event TcpReceiveDataEventHander OnReceivedData;
         public event TcpOnErrorEventHander OnError;
         internal TcpConnection connection;
+        /// <summary>
+        /// Messages are handed on through the synchronization context (a form's thread) of the
+        /// thread that connected or started listening, or on the reading thread where it has none.
+        /// </summary>
+        internal SynchronizationContext context;
 
         public TcpResult ConnectTo(IPAddress address, int port)
         {
+            context = SynchronizationContext.Current;
             Socket socket = new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             socket.NoDelay = true;
             try
@@ -99,7 +105,9 @@ namespace Silmoon.Net
         internal virtual void Received(TcpConnection from, byte[] data)
         {
             TcpReceiveDataEventHander handler = OnReceivedData;
-            if (handler != null) handler(new TcpStruct(), new TcpStruct(), data, from);
+            if (handler == null) return;
+            if (context == null) handler(new TcpStruct(), new TcpStruct(), data, from);
+            else context.Post(state => handler(new TcpStruct(), new TcpStruct(), data, from), null);
         }
 
         internal void RaiseError(TcpStruct local, TcpStruct remote, TcpError error, Exception ex, TcpOptionType type, ITcpReader reader)
@@ -170,13 +178,9 @@ namespace Silmoon.Net
                 return _received.Count > 0 ? _received.Dequeue() : new byte[0];
         }
 
-        /// <summary>
-        /// Listens in the background; each message is handed on through the caller's
-        /// synchronization context (a form's thread), or on the reading thread where there is none.
-        /// </summary>
         public void AsyncStartListen(IPAddress address, int port)
         {
-            SynchronizationContext context = SynchronizationContext.Current;
+            context = SynchronizationContext.Current;
             _listener = new TcpListener(address, port);
             Thread t = new Thread(() =>
             {
@@ -186,11 +190,7 @@ namespace Silmoon.Net
                     while (true)
                     {
                         Socket client = _listener.AcceptSocket();
-                        new TcpConnection(client).StartReading((from, data) =>
-                        {
-                            if (context == null) Received(from, data);
-                            else context.Post(state => Received(from, data), null);
-                        });
+                        new TcpConnection(client).StartReading(Received);
                     }
                 }
                 catch (Exception ex)

@@ -87,7 +87,8 @@ namespace Silmoon.Net
 
     /// <summary>
     /// SMMP client: connects in the background, raises RequireLink when the service greets,
-    /// hands on each packet, and raises TcpOut when the link drops.
+    /// hands on each packet, and raises TcpOut when the link drops. Events come through the
+    /// synchronization context (a form's thread) of the thread that connected, where it has one.
     /// </summary>
     public class Smmp : IDisposable
     {
@@ -101,10 +102,12 @@ namespace Silmoon.Net
         private __listen__readSmmp _reader;
         private bool _disposed;
         private bool _connected;
+        private SynchronizationContext _context;
         public bool Connected { get { return _connected; } }
 
         public void AsyncConnectTo(IPAddress address, int port)
         {
+            _context = SynchronizationContext.Current;
             Thread t = new Thread(() => Run(address, port));
             t.IsBackground = true;
             t.Start();
@@ -120,7 +123,7 @@ namespace Silmoon.Net
             catch (SocketException ex)
             {
                 client.Close();
-                if (OnError != null) OnError(new TcpStruct(), new TcpStruct(), TcpError.ServerRefuse, ex, TcpOptionType.LinkToServer, null);
+                Deliver(() => { if (OnError != null) OnError(new TcpStruct(), new TcpStruct(), TcpError.ServerRefuse, ex, TcpOptionType.LinkToServer, null); });
                 return;
             }
             _client = client;
@@ -130,10 +133,11 @@ namespace Silmoon.Net
             SmmpPacket packet;
             while ((packet = SmmpPacket.ReadFrom(_reader.Stream)) != null)
             {
+                SmmpPacket received = packet;
                 if (packet.Messages["smmp"] == SmmpPacket.RequireLinkMessage)
                     Raise(TcpOptionType.RequireLink);
-                else if (OnReceivedData != null)
-                    OnReceivedData(new TcpStruct(), new TcpStruct(), packet, _reader);
+                else
+                    Deliver(() => { if (OnReceivedData != null) OnReceivedData(new TcpStruct(), new TcpStruct(), received, _reader); });
             }
             _connected = false;
             client.Close();
@@ -142,7 +146,13 @@ namespace Silmoon.Net
 
         private void Raise(TcpOptionType type)
         {
-            if (OnTcpEvents != null) OnTcpEvents(new TcpStruct(), new TcpStruct(), type, _reader);
+            Deliver(() => { if (OnTcpEvents != null) OnTcpEvents(new TcpStruct(), new TcpStruct(), type, _reader); });
+        }
+
+        private void Deliver(Action raise)
+        {
+            if (_context == null) raise();
+            else _context.Post(state => raise(), null);
         }
 
         public void SendData(SmmpPacket packet)
@@ -153,7 +163,7 @@ namespace Silmoon.Net
             }
             catch (Exception ex)
             {
-                if (OnError != null) OnError(new TcpStruct(), new TcpStruct(), TcpError.NetError, ex, TcpOptionType.TcpOut, _reader);
+                Deliver(() => { if (OnError != null) OnError(new TcpStruct(), new TcpStruct(), TcpError.NetError, ex, TcpOptionType.TcpOut, _reader); });
             }
         }
 
