@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DraroMex.Properties;
 using Silmoon.Net;
 
 namespace DraroMex.DNSPodServ
@@ -14,21 +15,30 @@ namespace DraroMex.DNSPodServ
     {
         private DynamicDNSManagerForm f;
 
-        public DNSPodServConfigForm(DynamicDNSManagerForm f)
+        protected DNSPodServConfigForm()
+        {
+            InitializeComponent();
+            this.Icon = Resources.dnspod_software;
+        }
+
+        public DNSPodServConfigForm(DynamicDNSManagerForm f) : this()
         {
             this.f = f;
-            InitializeComponent();
-            this.Icon = f.Icon;
+        }
+
+        protected virtual void SendAccount(string login, string password)
+        {
+            SmmpPacket packet = new SmmpPacket(true);
+            packet.Messages.Add("cmd", "setaccount");
+            packet.Messages.Add("login", login);
+            packet.Messages.Add("password", password);
+            packet.MessageID = new Random().Next(100, 999);
+            f.tcp.SendData(packet);
         }
 
         private void ctlOKButton_Click(object sender, EventArgs e)
         {
-            SmmpPacket packet = new SmmpPacket(true);
-            packet.Messages.Add("cmd", "setaccount");
-            packet.Messages.Add("login", ctlLoginTextBox.Text);
-            packet.Messages.Add("password", ctlPasswordTextBox.Text);
-            packet.MessageID = new Random().Next(100, 999);
-            f.tcp.SendData(packet);
+            SendAccount(ctlLoginTextBox.Text, ctlPasswordTextBox.Text);
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
