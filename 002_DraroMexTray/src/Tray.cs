@@ -141,7 +141,7 @@ namespace DraroMex.Tray
         {
             try
             {
-                Process.Start(Application.StartupPath + "\\StartDNSPod.exe");
+                Process.Start(System.IO.Path.Combine(Application.StartupPath, "StartDNSPod.exe"));
             }
             catch (Exception ex)
             {
@@ -171,7 +171,7 @@ namespace DraroMex.Tray
         {
             try
             {
-                Process.Start(Application.StartupPath + "\\StartDNSPod.exe");
+                Process.Start(System.IO.Path.Combine(Application.StartupPath, "StartDNSPod.exe"));
             }
             catch (Exception ex)
             {
