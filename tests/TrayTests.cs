@@ -20,7 +20,6 @@ namespace DraroMex.Tests
         public void TrayShowsServiceStateTogglesAutorunAndExitsOnCommand()
         {
             Silmoon.Windows.Win32.Settings.DelAutoRun("DNSPodTray");
-            foreach (Form f in Application.OpenForms) System.IO.File.AppendAllText("/tmp/open.txt", "OPEN " + f.GetType().Name + " " + f.IsDisposed + " " + f.Visible + " " + f.IsHandleCreated + "\n");
             FormHost host = new FormHost(() => Application.Run(new DraroMex.Tray.Tray()));
             DraroMex.Tray.Tray tray = FormHost.Find<DraroMex.Tray.Tray>();
             NotifyIcon icon = FormHost.Field<NotifyIcon>(tray, "ctlDNSPodTray");
