@@ -103,7 +103,7 @@ namespace DraroMex.Tests
                         return;
                     }
             }));
-            Assert.True(WaitFor(() => box.IsDisposed || !box.Visible), "the message box stayed open");
+            Assert.True(WaitFor(() => !box.IsHandleCreated), "the message box stayed open");
             return text;
         }
 
@@ -152,8 +152,14 @@ namespace DraroMex.Tests
                 try { open = Application.OpenForms.Cast<Form>().ToArray(); return true; }
                 catch (InvalidOperationException) { return false; }
             });
+            // Innermost first, each once its handle is gone: a dialog's message loop ends only after
+            // its Close returns, and a form closed while that loop still runs leaves its own running.
             foreach (Form f in open.Reverse())
-                if (!f.IsDisposed) f.BeginInvoke(new Action(f.Close)).AsyncWaitHandle.WaitOne(5000);
+                if (!f.IsDisposed && f.IsHandleCreated)
+                {
+                    f.BeginInvoke(new Action(f.Close)).AsyncWaitHandle.WaitOne(5000);
+                    WaitFor(() => !f.IsHandleCreated);
+                }
         }
     }
 }

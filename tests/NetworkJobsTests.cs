@@ -92,6 +92,8 @@ namespace DraroMex.Tests
             DNSCheckAndQueryForm check = FormHost.Find<DNSCheckAndQueryForm>();
             Func<string, string> text = name => FormHost.Field<TextBox>(check, name).Text;
             Assert.True(FormHost.WaitFor(() => text("ctlDomainTextBox") == "example.com"), text("ctlDomainTextBox"));
+            // The domain is the first field filled: the rest are read once the form's thread is done.
+            check.Invoke(new Action(() => { }));
 
             Assert.Equal("Example Registrar, Inc.", text("ctlRegistionTextBox"));
             Assert.Equal("2005-03-14", text("ctlRegisterDateTextBox"));
