@@ -95,14 +95,14 @@ namespace DraroMex.Manager
             if(domainIsSafe && websocket.ConnectTo(System.Net.Dns.GetHostAddresses(System.Configuration.ConfigurationManager.AppSettings["EventServerHost"])[0], 45786).Success)
             {
                 websocket.SendString("receive message");
-                _g.StatusTextLabel.Text = websocket.DataEncoding.GetString(websocket.Read(20, 100));
+                Invoke(new EventHandler(ShowStatus), new object[] { websocket.DataEncoding.GetString(websocket.Read(20, 100)), null });
                 websocket.SendString("message`message:getdata|getidbydomain|"+domain+"`to:dnspoddataresponser`from:draromex`result:singleQuery");
-                _g.StatusTextLabel.Text = websocket.DataEncoding.GetString(websocket.Read(20, 100));
-                _g.StatusTextLabel.Text= websocket.DataEncoding.GetString(websocket.Read(20, 100));
+                Invoke(new EventHandler(ShowStatus), new object[] { websocket.DataEncoding.GetString(websocket.Read(20, 100)), null });
+                Invoke(new EventHandler(ShowStatus), new object[] { websocket.DataEncoding.GetString(websocket.Read(20, 100)), null });
                 // The fourth read is taken as the lookup reply; the earlier reads only update the
                 // status label.
                 string str = websocket.DataEncoding.GetString(websocket.Read(20, 100));
-                _g.StatusTextLabel.Text = str;
+                Invoke(new EventHandler(ShowStatus), new object[] { str, null });
                 MessageStruct message=new MessageStruct (str);
                 string[]newargs = message.message.Split(new char[] { '|' });
                 if(newargs.Length == 3)
@@ -118,9 +118,16 @@ namespace DraroMex.Manager
             websocket.Dispose();
             // An id of "0" means no usable reply, whether from a failed connect, rejected input or
             // a mismatched answer.
-            if (id == "0") MessageBox.Show(this, "没有这个域名！");
+            if (id == "0") Invoke(new MethodInvoker(delegate { MessageBox.Show(this, "没有这个域名！"); }));
             else Invoke(new EventHandler(OpenOK), new object[] { id, null });
             ctlOpenRecordButton.Enabled = true;
+        }
+        /// <summary>
+        /// The status label is the main window's, so the worker thread sets it through Invoke.
+        /// </summary>
+        private void ShowStatus(object sender, EventArgs e)
+        {
+            _g.StatusTextLabel.Text = sender.ToString();
         }
         private void OpenOK(object sender, EventArgs e)
         {
