@@ -8,8 +8,10 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 cp "$runner"/* tests/bin/
 export MONO_IOMAP=all
 # Xvfb picks a free display itself (-displayfd) and writes its number once it accepts clients.
+# Mono opens the display, closes it and opens it again: -noreset keeps Xvfb from resetting when
+# that first client leaves, a reset that under load refuses or stalls the second connection.
 rm -f tests/bin/display
-Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>tests/bin/display 2>tests/bin/xvfb.log &
+Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp -noreset 3>tests/bin/display 2>tests/bin/xvfb.log &
 xvfb=$!
 trap 'kill $xvfb 2>/dev/null' EXIT
 for _ in $(seq 100); do [ -s tests/bin/display ] && break; sleep 0.1; done
