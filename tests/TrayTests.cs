@@ -1,3 +1,4 @@
+using System;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -6,9 +7,14 @@ using Xunit;
 
 namespace DraroMex.Tests
 {
-    public class TrayTests
+    public class TrayTests : IDisposable
     {
         const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
+        public void Dispose()
+        {
+            FormHost.CloseAll();
+        }
 
         static bool HasRunEntry()
         {
