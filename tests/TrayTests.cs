@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -32,6 +34,17 @@ namespace DraroMex.Tests
 
             // This machine has no service manager, so the poll finds no DNSPodServ.
             Assert.True(FormHost.WaitFor(() => icon.Text.Contains("未安装 DNSPodServ")), icon.Text);
+
+            // The menu opened before the service is seen hides its control; once the poll has seen
+            // the service stopped, the menu offers to start it.
+            ToolStripMenuItem start = FormHost.Field<ToolStripMenuItem>(tray, "启动SToolStripMenuItem");
+            Action openMenu = () => tray.Invoke(new Action(() => tray.GetType().GetMethod("contextMenuStrip1_Opening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tray, new object[] { null, new CancelEventArgs() })));
+            openMenu();
+            Assert.False(start.Available);
+            typeof(DraroMex.Tray.Tray).GetField("serviceState", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tray, 0);
+            openMenu();
+            Assert.True(start.Available && FormHost.Field<ToolStripMenuItem>(tray, "dNSPod服务SToolStripMenuItem").Enabled);
+            Assert.Equal("启动(&S)", start.Text);
 
             FormHost.Click(tray, "自动启动AToolStripMenuItem");
             Assert.True(FormHost.WaitFor(HasRunEntry));

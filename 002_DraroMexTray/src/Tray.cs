@@ -52,30 +52,31 @@ namespace DraroMex.Tray
                 {
                     if (Silmoon.Service.ServiceControl.IsExisted("DNSPodServ"))
                     {
-                        System.ServiceProcess.ServiceController c = new System.ServiceProcess.ServiceController("DNSPodServ");
-                        c.Refresh();
-                        if (c.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+                        using (System.ServiceProcess.ServiceController c = new System.ServiceProcess.ServiceController("DNSPodServ"))
                         {
-                            serviceState = 1;
-                            this.ctlDNSPodTray.Text = "DNSPod托盘工具\r\nDNSPodServ服务正在运行...";
-                            this.ctlDNSPodTray.Icon = DraroMex.Tray.Properties.Resources.green_ico;
-                            // Each poll while running flashes the icon green for 100 ms as a
-                            // heartbeat, then returns it to blue.
-                            System.Threading.Thread.Sleep(100);
-                            this.ctlDNSPodTray.Icon = DraroMex.Tray.Properties.Resources.blue_ico;
-                        }
-                        else
-                        {
-                            // Start/stop pending states fall through here, keeping the previous
-                            // icon and state.
-                            if (c.Status == System.ServiceProcess.ServiceControllerStatus.Stopped)
+                            c.Refresh();
+                            if (c.Status == System.ServiceProcess.ServiceControllerStatus.Running)
                             {
-                                serviceState = 0;
-                                this.ctlDNSPodTray.Text = "DNSPod托盘工具\r\nDNSPodServ服务未运行...";
-                                this.ctlDNSPodTray.Icon = DraroMex.Tray.Properties.Resources.red_ico;
+                                serviceState = 1;
+                                this.ctlDNSPodTray.Text = "DNSPod托盘工具\r\nDNSPodServ服务正在运行...";
+                                this.ctlDNSPodTray.Icon = DraroMex.Tray.Properties.Resources.green_ico;
+                                // Each poll while running flashes the icon green for 100 ms as a
+                                // heartbeat, then returns it to blue.
+                                System.Threading.Thread.Sleep(100);
+                                this.ctlDNSPodTray.Icon = DraroMex.Tray.Properties.Resources.blue_ico;
+                            }
+                            else
+                            {
+                                // Start/stop pending states fall through here, keeping the previous
+                                // icon and state.
+                                if (c.Status == System.ServiceProcess.ServiceControllerStatus.Stopped)
+                                {
+                                    serviceState = 0;
+                                    this.ctlDNSPodTray.Text = "DNSPod托盘工具\r\nDNSPodServ服务未运行...";
+                                    this.ctlDNSPodTray.Icon = DraroMex.Tray.Properties.Resources.red_ico;
+                                }
                             }
                         }
-                        c.Dispose(); c = null;
                     }
                     else
                     {
@@ -162,6 +163,7 @@ namespace DraroMex.Tray
             if (serviceState == -1) { this.启动SToolStripMenuItem.Visible = false; this.dNSPod服务SToolStripMenuItem.Enabled = false; }
             else
             {
+                this.启动SToolStripMenuItem.Visible = true; this.dNSPod服务SToolStripMenuItem.Enabled = true;
                 if (serviceState == 0) this.启动SToolStripMenuItem.Text = "启动(&S)";
                 else this.启动SToolStripMenuItem.Text = "停止(&S)";
             }
