@@ -40,6 +40,8 @@ namespace DNSPodStandIns
                 }
                 catch (SocketException) { }
                 catch (ObjectDisposedException) { }
+                // Stopped before this thread first waited for a client.
+                catch (InvalidOperationException) { }
             });
             t.IsBackground = true;
             t.Start();
