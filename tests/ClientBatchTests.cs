@@ -17,6 +17,7 @@ namespace DraroMex.Tests
         public void Dispose()
         {
             FormHost.CloseAll();
+            Control.CheckForIllegalCrossThreadCalls = false;
         }
 
         static T Load<T>(string file)
@@ -46,6 +47,8 @@ namespace DraroMex.Tests
         public void RecordTaskFormRefusesSavingBeforeAnalysisThenSavesTheTask()
         {
             SampleData.Reset();
+            // The form's controls are filled on its own thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             GBC g = new GBC();
             new FormHost(() => Application.Run(new RecordListForm(g, 1001, "example.com", null)));
             RecordListForm list = FormHost.Find<RecordListForm>();

@@ -66,8 +66,9 @@ namespace DraroMex.Batch
         private void RecordBatchForm_Shown(object sender, EventArgs e)
         {
             ctlMainDomainLabel.Enabled = false;
-            // Exceptions from DrawForm go to _g.onThreadException instead of this handler.
-            Silmoon.Threading.Threads.ExecAsync(new ThreadStart(this.DrawForm), _g.onThreadException);
+            // DrawForm fills the form's controls, so it runs on the form's thread. Exceptions from
+            // DrawForm go to _g.onThreadException instead of this handler.
+            Silmoon.Threading.Threads.ExecAsync(delegate { this.Invoke(new ThreadStart(this.DrawForm)); }, _g.onThreadException);
         }
         private void DrawForm()
         {
