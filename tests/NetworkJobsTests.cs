@@ -41,6 +41,7 @@ namespace DraroMex.Tests
         public void Dispose()
         {
             FormHost.CloseAll();
+            Control.CheckForIllegalCrossThreadCalls = false;
             _service.Dispose();
             _events.Dispose();
             _check.Dispose();
@@ -105,6 +106,22 @@ namespace DraroMex.Tests
             Assert.Equal((DateTime.Today - new DateTime(2025, 2, 1)).Days.ToString(), text("ctlUpdateDaysTextBox"));
             // Blank lines are dropped and the notes end before the line that starts with "-".
             Assert.Equal("域名使用 DNSPod 的域名服务器。\r\n域名状态正常，可以解析。", text("ctlCheckMessageTextBox"));
+        }
+
+        [Fact]
+        public void DomainCheckSaysWhenNoCheckServerListens()
+        {
+            _check.Dispose();
+            new FormHost(() =>
+            {
+                DNSCheckAndQueryForm form = new DNSCheckAndQueryForm("example.com");
+                // From here on, the form's controls are to be changed on its own thread only.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                Application.Run(form);
+            });
+            DNSCheckAndQueryForm check = FormHost.Find<DNSCheckAndQueryForm>();
+            Assert.Equal("不能连接到借口服务器以获取数据！", FormHost.AnswerMessageBox());
+            Assert.True(FormHost.WaitFor(() => FormHost.Field<TextBox>(check, "ctlDomainTextBox").Text == "信息获取错误!"));
         }
 
         static XElement Item(string host)

@@ -318,13 +318,11 @@ namespace DraroMex.Tools
         bool isclose = false;
 
         /// <summary>
-        /// Takes the domain to look up. Cross-thread checks are switched off before any control
-        /// exists, because the TCP callbacks and the worker thread touch controls directly. The
-        /// form shows itself here, so callers don't call Show.
+        /// Takes the domain to look up. The TCP callbacks and the worker thread change controls
+        /// through Invoke. The form shows itself here, so callers don't call Show.
         /// </summary>
         public DNSCheckAndQueryForm(string domain)
         {
-            Control.CheckForIllegalCrossThreadCalls = false;
             InitializeComponent();
             this._domain = domain;
             tcp.OnReceivedData += new TcpReceiveDataEventHander(tcp_OnReceivedData);
@@ -346,9 +344,12 @@ namespace DraroMex.Tools
 
                     break;
                 case TcpError.ConnectErr:
-                    processWaitingBar1.ShowError();
-                    MessageBox.Show(this, "不能连接到借口服务器以获取数据！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    this.ctlDomainTextBox.Text = "信息获取错误!";
+                    this.Invoke(new MethodInvoker(delegate
+                    {
+                        processWaitingBar1.ShowError();
+                        MessageBox.Show(this, "不能连接到借口服务器以获取数据！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        this.ctlDomainTextBox.Text = "信息获取错误!";
+                    }));
                     break;
                 case TcpError.Error:
 
@@ -413,7 +414,9 @@ namespace DraroMex.Tools
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.ToString());
+                // Invoke throws when the form closed after the check above; no box is shown then.
+                if (!isclose)
+                    MessageBox.Show(ex.ToString());
             }
 
 
@@ -441,7 +444,7 @@ namespace DraroMex.Tools
         /// </summary>
         void _th_net_check()
         {
-            this.processWaitingBar1.Start();
+            this.Invoke(new MethodInvoker(this.processWaitingBar1.Start));
             TcpResult tcpresult = tcp.ConnectTo(System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["CheckServerAddress"]), 19561);
             tcp.SendString(this._domain + "\r\n");
         }
