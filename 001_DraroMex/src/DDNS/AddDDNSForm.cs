@@ -56,7 +56,7 @@ namespace DraroMex.DDNS
             else if (received_data == "system`text`task_return:task_is_added")
             {
                 DialogResult = DialogResult.OK;
-                this.Dispose();
+                this.Close();
                 _tcp.SendString("do`refreshddns");
             }
             else if (received_data == "system`text`task return:task_is_exist")

@@ -167,8 +167,7 @@ namespace DraroMex.DDNS
         private void DDNSManagerForm_Shown(object sender, EventArgs e)
         {
             // The connect attempt runs on a background thread so that the form stays responsive
-            // while the loopback connection is made. The status label is set from that thread as
-            // well.
+            // while the loopback connection is made. The status label is set on the form's thread.
             ExecAsync(new ThreadStart(ConnectToService));
         }
 
@@ -188,11 +187,11 @@ namespace DraroMex.DDNS
             if (!result.Success)
             {
                 MessageBox.Show("错误:\r\n\t" + result.Error, "_err", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                ctlsStatusText.Text = "无法连接到DNSPodServ服务...请确定已经安装并且启动了DNSPodServ服务...";
+                this.Invoke(new MethodInvoker(delegate { ctlsStatusText.Text = "无法连接到DNSPodServ服务...请确定已经安装并且启动了DNSPodServ服务..."; }));
             }
             else
             {
-                ctlsStatusText.Text = "已经连接到DNSPodServ服务...";
+                this.Invoke(new MethodInvoker(delegate { ctlsStatusText.Text = "已经连接到DNSPodServ服务..."; }));
                 // The login request is sent first, and then status and task list are requested.
                 // Their replies arrive through _tcp_OnReceivedData.
                 _tcp.SendString("system`login`");
