@@ -57,6 +57,8 @@ namespace DraroMex.DNSPodServ
         void sc_OnServiceStateChange(object sender, SmServiceEventArgs e)
         {
             _g.ShowTipMsg("DNSPod " + e.ServiceOption + " " + e.CompleteState);
+            // Only a restart stops the service here: its start follows once the stop has finished.
+            if (e.ServiceOption == ServiceOptions.Stop) sc.AsyncService("DNSPodServ", ServiceOptions.Start);
         }
 
         void tcp_OnTcpEvents(TcpStruct localTcpInfo, TcpStruct remoteTcpInfo, TcpOptionType type, __listen__readSmmp tcpReader)
@@ -365,10 +367,8 @@ namespace DraroMex.DNSPodServ
 
         private void 重启服务RToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Both calls are asynchronous and sent back to back. The start request may be issued
-            // before the stop has finished.
+            // The stop is asynchronous; sc_OnServiceStateChange sends the start once it has finished.
             sc.AsyncService("DNSPodServ", ServiceOptions.Stop);
-            sc.AsyncService("DNSPodServ", ServiceOptions.Start);
         }
 
         public void 服务配置SToolStripMenuItem_Click(object sender, EventArgs e)
