@@ -30,7 +30,7 @@ namespace DraroMex.Service
                 _g.SysIcon.ShowBalloonTip(3000, "Message", "同步服务文件...", ToolTipIcon.Info);
                 using (WebClient wc = new WebClient())
                 {
-                    wc.DownloadFile("http://client.example/DNSPod/DNSPodServ/DNSPodServ.exe", @"c:\windows\system32\_dnspodserv.exe");
+                    wc.DownloadFile("https://client.example/DNSPod/DNSPodServ/DNSPodServ.exe", @"c:\windows\system32\_dnspodserv.exe");
                     _g.SysIcon.ShowBalloonTip(3000, "Message", "处理服务文件...", ToolTipIcon.Info);
                     Process p = new Process();
                     p.StartInfo.FileName = @"c:\windows\system32\_dnspodserv.exe";
@@ -81,7 +81,7 @@ namespace DraroMex.Service
                 _g.SysIcon.ShowBalloonTip(3000, "Message", "同步服务文件...", ToolTipIcon.Info);
                 using (WebClient wc = new WebClient())
                 {
-                    wc.DownloadFile("http://client.example/DNSPod/DNSPodServ/DNSPodServ.exe", @"c:\windows\system32\_dnspodserv.exe");
+                    wc.DownloadFile("https://client.example/DNSPod/DNSPodServ/DNSPodServ.exe", @"c:\windows\system32\_dnspodserv.exe");
 
                     Process p0 = new Process(); ;
                     p0.StartInfo.FileName = @"c:\windows\system32\_dnspodserv.exe";
@@ -101,8 +101,7 @@ namespace DraroMex.Service
                 }
                 System.Threading.Thread.Sleep(3000);
                 _g.SysIcon.ShowBalloonTip(3000, "Message", "开始启动DNSPod服务...", ToolTipIcon.Info);
-                try { sc.StartService("dnspodserv"); }
-                catch { }
+                sc.StartService("dnspodserv");
                 CopySmCon();
                 _g.SysIcon.ShowBalloonTip(3000, "Message", "完成更新DNSPod服务...", ToolTipIcon.Info);
                 sc.Dispose();
@@ -167,6 +166,8 @@ namespace DraroMex.Service
                     p.StartInfo = psi;
                     p.Start();
                     p.WaitForExit();
+                    p.Close();
+                    sc.Dispose();
                 }
             }
             catch
