@@ -21,6 +21,7 @@ namespace DraroMex.Tests
 
         public DDNSFormsTests()
         {
+            _service.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _service.Start();
         }
 
