@@ -25,16 +25,16 @@ namespace DraroMex.DNSPodServ
 
         /// <summary>
         /// Unsaved-edit flag and a separate flag for a pending ddnsreload. Setting modified to true
-        /// also sets _needreApply; setting it false leaves _needreApply alone, so a submit still
+        /// also sets _needReapply; setting it false leaves _needReapply alone, so a submit still
         /// triggers a reload on close.
         /// </summary>
-        bool _modifed = false;
-        bool _needreApply = false;
+        bool _modified = false;
+        bool _needReapply = false;
         /// <summary>
         /// Any code that edits xmlDoc must set this to true, or FormClosing will neither submit the
         /// edits nor ask the service to reload.
         /// </summary>
-        public bool modified { get { return _modifed; } set { if (value) _needreApply = true; _modifed = value; } }
+        public bool modified { get { return _modified; } set { if (value) _needReapply = true; _modified = value; } }
 
         /// <summary>
         /// The form shows itself from the constructor, so callers only construct it. The connection
@@ -142,7 +142,7 @@ namespace DraroMex.DNSPodServ
                         this.Invoke(new ThreadInvokeHandler(__message_cmd_returndomains), packet, tcpReader);
                         break;
                     case "errmsg":
-                        this.Invoke(new ThreadInvokeHandler(__message_cmd错误msg), packet, tcpReader);
+                        this.Invoke(new ThreadInvokeHandler(__message_cmd_errmsg), packet, tcpReader);
                         break;
                     default:
                         break;
@@ -179,7 +179,7 @@ namespace DraroMex.DNSPodServ
             listView1.EndUpdate();
             ctlsStatusText.Text = "刷新列表中...完成.";
         }
-        private void __message_cmd错误msg(SmmpPacket packet, __listen__readSmmp tcpReader)
+        private void __message_cmd_errmsg(SmmpPacket packet, __listen__readSmmp tcpReader)
         {
             ctlsStatusText.Text = packet.Messages["message"] + "!!!";
         }
@@ -252,7 +252,7 @@ namespace DraroMex.DNSPodServ
             packet.ContentBuffer = tcp.DataEncoding.GetBytes(xml);
             tcp.SendData(packet);
             ctlsStatusText.Text = "已将配置发送到服务.";
-            // This clears modified but not _needreApply, so the service is still asked to reload
+            // This clears modified but not _needReapply, so the service is still asked to reload
             // on close unless ApplyConfig ran.
             modified = false;
         }
@@ -360,7 +360,7 @@ namespace DraroMex.DNSPodServ
         {
             if (modified)
                 SubmitConfig();
-            if (_needreApply)
+            if (_needReapply)
                 ApplyConfig();
             tcp.Dispose();
         }
