@@ -96,13 +96,13 @@ namespace DraroMex.Tests
             // The domain is the first field filled: the rest are read once the form's thread is done.
             check.Invoke(new Action(() => { }));
 
-            Assert.Equal("Example Registrar, Inc.", text("ctlRegistionTextBox"));
+            Assert.Equal("Example Registrar, Inc.", text("ctlRegistrarTextBox"));
             Assert.Equal("2005-03-14", text("ctlRegisterDateTextBox"));
-            Assert.Equal("2030-03-14", text("ctlEndDataTextBox"));
-            Assert.Equal("2025-02-01", text("ctlLostUpdateTextBox"));
+            Assert.Equal("2030-03-14", text("ctlEndDateTextBox"));
+            Assert.Equal("2025-02-01", text("ctlLastUpdateTextBox"));
             Assert.Equal(new object[] { "clientDeleteProhibited", "clientTransferProhibited" }, FormHost.Field<ListBox>(check, "ctlDomainStateListBox").Items.Cast<object>());
             Assert.Equal(new object[] { "ns1.dnspod.net", "ns2.dnspod.net" }, FormHost.Field<ListBox>(check, "ctlNameServerListBox").Items.Cast<object>());
-            Assert.Equal((new DateTime(2030, 3, 14) - DateTime.Today).Days.ToString(), text("ctlLoseDaysTextBox"));
+            Assert.Equal((new DateTime(2030, 3, 14) - DateTime.Today).Days.ToString(), text("ctlExpireDaysTextBox"));
             Assert.Equal((DateTime.Today - new DateTime(2025, 2, 1)).Days.ToString(), text("ctlUpdateDaysTextBox"));
             // Blank lines are dropped and the notes end before the line that starts with "-".
             Assert.Equal("域名使用 DNSPod 的域名服务器。\r\n域名状态正常，可以解析。", text("ctlCheckMessageTextBox"));

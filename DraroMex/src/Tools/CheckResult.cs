@@ -6,13 +6,13 @@ namespace DraroMex.Tools
     public class CheckResult
     {
         public string domain;
-        public string registion;
+        public string registrar;
         public string registerdate;
         public string enddate;
-        public string lostupdate;
+        public string lastupdate;
         public string[] state;
         public string[] nameserver;
-        public string domainlosedays;
+        public string domainexpiredays;
         public string domainupdatedays;
         public string checkmessage;
     }

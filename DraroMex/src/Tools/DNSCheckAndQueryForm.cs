@@ -15,19 +15,19 @@ namespace DraroMex.Tools
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox ctlDomainTextBox;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.TextBox ctlRegistionTextBox;
+        private System.Windows.Forms.TextBox ctlRegistrarTextBox;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox ctlRegisterDateTextBox;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TextBox ctlEndDataTextBox;
+        private System.Windows.Forms.TextBox ctlEndDateTextBox;
         private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.TextBox ctlLostUpdateTextBox;
+        private System.Windows.Forms.TextBox ctlLastUpdateTextBox;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.ListBox ctlDomainStateListBox;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.ListBox ctlNameServerListBox;
         private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.TextBox ctlLoseDaysTextBox;
+        private System.Windows.Forms.TextBox ctlExpireDaysTextBox;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox ctlUpdateDaysTextBox;
         private Silmoon.Windows.Controls.ProcessWaitingBar processWaitingBar1;
@@ -64,19 +64,19 @@ namespace DraroMex.Tools
             this.label1 = new System.Windows.Forms.Label();
             this.ctlDomainTextBox = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.ctlRegistionTextBox = new System.Windows.Forms.TextBox();
+            this.ctlRegistrarTextBox = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.ctlRegisterDateTextBox = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.ctlEndDataTextBox = new System.Windows.Forms.TextBox();
+            this.ctlEndDateTextBox = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.ctlLostUpdateTextBox = new System.Windows.Forms.TextBox();
+            this.ctlLastUpdateTextBox = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
             this.ctlDomainStateListBox = new System.Windows.Forms.ListBox();
             this.label7 = new System.Windows.Forms.Label();
             this.ctlNameServerListBox = new System.Windows.Forms.ListBox();
             this.label8 = new System.Windows.Forms.Label();
-            this.ctlLoseDaysTextBox = new System.Windows.Forms.TextBox();
+            this.ctlExpireDaysTextBox = new System.Windows.Forms.TextBox();
             this.label9 = new System.Windows.Forms.Label();
             this.ctlUpdateDaysTextBox = new System.Windows.Forms.TextBox();
             this.processWaitingBar1 = new Silmoon.Windows.Controls.ProcessWaitingBar();
@@ -112,14 +112,14 @@ namespace DraroMex.Tools
             this.label2.TabIndex = 0;
             this.label2.Text = "注册商    ：";
             // 
-            // ctlRegistionTextBox
+            // ctlRegistrarTextBox
             // 
-            this.ctlRegistionTextBox.BackColor = System.Drawing.SystemColors.Window;
-            this.ctlRegistionTextBox.Location = new System.Drawing.Point(96, 39);
-            this.ctlRegistionTextBox.Name = "ctlRegistionTextBox";
-            this.ctlRegistionTextBox.ReadOnly = true;
-            this.ctlRegistionTextBox.Size = new System.Drawing.Size(205, 21);
-            this.ctlRegistionTextBox.TabIndex = 2;
+            this.ctlRegistrarTextBox.BackColor = System.Drawing.SystemColors.Window;
+            this.ctlRegistrarTextBox.Location = new System.Drawing.Point(96, 39);
+            this.ctlRegistrarTextBox.Name = "ctlRegistrarTextBox";
+            this.ctlRegistrarTextBox.ReadOnly = true;
+            this.ctlRegistrarTextBox.Size = new System.Drawing.Size(205, 21);
+            this.ctlRegistrarTextBox.TabIndex = 2;
             // 
             // label3
             // 
@@ -148,14 +148,14 @@ namespace DraroMex.Tools
             this.label4.TabIndex = 0;
             this.label4.Text = "到期日期  ：";
             // 
-            // ctlEndDataTextBox
+            // ctlEndDateTextBox
             // 
-            this.ctlEndDataTextBox.BackColor = System.Drawing.SystemColors.Window;
-            this.ctlEndDataTextBox.Location = new System.Drawing.Point(96, 93);
-            this.ctlEndDataTextBox.Name = "ctlEndDataTextBox";
-            this.ctlEndDataTextBox.ReadOnly = true;
-            this.ctlEndDataTextBox.Size = new System.Drawing.Size(205, 21);
-            this.ctlEndDataTextBox.TabIndex = 4;
+            this.ctlEndDateTextBox.BackColor = System.Drawing.SystemColors.Window;
+            this.ctlEndDateTextBox.Location = new System.Drawing.Point(96, 93);
+            this.ctlEndDateTextBox.Name = "ctlEndDateTextBox";
+            this.ctlEndDateTextBox.ReadOnly = true;
+            this.ctlEndDateTextBox.Size = new System.Drawing.Size(205, 21);
+            this.ctlEndDateTextBox.TabIndex = 4;
             // 
             // label5
             // 
@@ -166,14 +166,14 @@ namespace DraroMex.Tools
             this.label5.TabIndex = 0;
             this.label5.Text = "最后更新  ：";
             // 
-            // ctlLostUpdateTextBox
+            // ctlLastUpdateTextBox
             // 
-            this.ctlLostUpdateTextBox.BackColor = System.Drawing.SystemColors.Window;
-            this.ctlLostUpdateTextBox.Location = new System.Drawing.Point(96, 120);
-            this.ctlLostUpdateTextBox.Name = "ctlLostUpdateTextBox";
-            this.ctlLostUpdateTextBox.ReadOnly = true;
-            this.ctlLostUpdateTextBox.Size = new System.Drawing.Size(205, 21);
-            this.ctlLostUpdateTextBox.TabIndex = 5;
+            this.ctlLastUpdateTextBox.BackColor = System.Drawing.SystemColors.Window;
+            this.ctlLastUpdateTextBox.Location = new System.Drawing.Point(96, 120);
+            this.ctlLastUpdateTextBox.Name = "ctlLastUpdateTextBox";
+            this.ctlLastUpdateTextBox.ReadOnly = true;
+            this.ctlLastUpdateTextBox.Size = new System.Drawing.Size(205, 21);
+            this.ctlLastUpdateTextBox.TabIndex = 5;
             // 
             // label6
             // 
@@ -220,14 +220,14 @@ namespace DraroMex.Tools
             this.label8.TabIndex = 0;
             this.label8.Text = "到期天数  ：";
             // 
-            // ctlLoseDaysTextBox
+            // ctlExpireDaysTextBox
             // 
-            this.ctlLoseDaysTextBox.BackColor = System.Drawing.SystemColors.Window;
-            this.ctlLoseDaysTextBox.Location = new System.Drawing.Point(96, 265);
-            this.ctlLoseDaysTextBox.Name = "ctlLoseDaysTextBox";
-            this.ctlLoseDaysTextBox.ReadOnly = true;
-            this.ctlLoseDaysTextBox.Size = new System.Drawing.Size(205, 21);
-            this.ctlLoseDaysTextBox.TabIndex = 8;
+            this.ctlExpireDaysTextBox.BackColor = System.Drawing.SystemColors.Window;
+            this.ctlExpireDaysTextBox.Location = new System.Drawing.Point(96, 265);
+            this.ctlExpireDaysTextBox.Name = "ctlExpireDaysTextBox";
+            this.ctlExpireDaysTextBox.ReadOnly = true;
+            this.ctlExpireDaysTextBox.Size = new System.Drawing.Size(205, 21);
+            this.ctlExpireDaysTextBox.TabIndex = 8;
             // 
             // label9
             // 
@@ -289,15 +289,15 @@ namespace DraroMex.Tools
             this.Controls.Add(this.label6);
             this.Controls.Add(this.ctlUpdateDaysTextBox);
             this.Controls.Add(this.label9);
-            this.Controls.Add(this.ctlLostUpdateTextBox);
-            this.Controls.Add(this.ctlLoseDaysTextBox);
+            this.Controls.Add(this.ctlLastUpdateTextBox);
+            this.Controls.Add(this.ctlExpireDaysTextBox);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.label8);
-            this.Controls.Add(this.ctlEndDataTextBox);
+            this.Controls.Add(this.ctlEndDateTextBox);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.ctlRegisterDateTextBox);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.ctlRegistionTextBox);
+            this.Controls.Add(this.ctlRegistrarTextBox);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.ctlDomainTextBox);
             this.Controls.Add(this.label1);
@@ -382,15 +382,15 @@ namespace DraroMex.Tools
                 // If the reply has fewer than 14 lines, indexing throws, and the catch below shows
                 // the exception text.
                 result.domain = Silmoon.SmString.FormArrayGetString(arrmsg[5].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
-                result.registion = Silmoon.SmString.FormArrayGetString(arrmsg[6].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
+                result.registrar = Silmoon.SmString.FormArrayGetString(arrmsg[6].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
                 result.registerdate = Silmoon.SmString.FormArrayGetString(arrmsg[7].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
                 result.enddate = Silmoon.SmString.FormArrayGetString(arrmsg[8].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
-                result.lostupdate = Silmoon.SmString.FormArrayGetString(arrmsg[9].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
+                result.lastupdate = Silmoon.SmString.FormArrayGetString(arrmsg[9].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
                 // Status and name-server lines hold several values separated by spaces. Empty
                 // entries are dropped, so repeated spaces add no blank list items.
                 result.state = Silmoon.SmString.FormArrayGetString(arrmsg[10].Split(new string[] { "： " }, StringSplitOptions.None), 1, false).Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 result.nameserver = Silmoon.SmString.FormArrayGetString(arrmsg[11].Split(new string[] { "： " }, StringSplitOptions.None), 1, false).Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                result.domainlosedays = Silmoon.SmString.FormArrayGetString(arrmsg[12].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
+                result.domainexpiredays = Silmoon.SmString.FormArrayGetString(arrmsg[12].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
                 result.domainupdatedays = Silmoon.SmString.FormArrayGetString(arrmsg[13].Split(new string[] { "： " }, StringSplitOptions.None), 1, false);
                 result.checkmessage = "";
                 int i=0;
@@ -456,10 +456,10 @@ namespace DraroMex.Tools
         void FillControls(object sender, EventArgs e)
         {
             ctlDomainTextBox.Text = result.domain;
-            ctlRegistionTextBox.Text = result.registion;
+            ctlRegistrarTextBox.Text = result.registrar;
             ctlRegisterDateTextBox.Text = result.registerdate;
-            ctlEndDataTextBox.Text = result.enddate;
-            ctlLostUpdateTextBox.Text = result.lostupdate;
+            ctlEndDateTextBox.Text = result.enddate;
+            ctlLastUpdateTextBox.Text = result.lastupdate;
             foreach (string item in result.state)
             {
                 ctlDomainStateListBox.Items.Add(item);
@@ -468,7 +468,7 @@ namespace DraroMex.Tools
             {
                 ctlNameServerListBox.Items.Add(item);
             }
-            ctlLoseDaysTextBox.Text = result.domainlosedays;
+            ctlExpireDaysTextBox.Text = result.domainexpiredays;
             ctlUpdateDaysTextBox.Text = result.domainupdatedays;
             ctlCheckMessageTextBox.Text = result.checkmessage;
             this.processWaitingBar1.Stop(true);

@@ -36,7 +36,7 @@ namespace DraroMex.Tools
         private void button1_Click(object sender, EventArgs e)
         {
             // User input is escaped for form encoding; Rand is sent as read from the page.
-            string args = "Rand=" + rnd + "&Domain=" + Uri.EscapeDataString(ctlDomainTextBox.Text) + "&Password=" + Uri.EscapeDataString(ctlPasswordTextBox.Text) + "&Scode=" + Uri.EscapeDataString(ctlValidataCodeTextBox.Text) + "&x=0&y=0";
+            string args = "Rand=" + rnd + "&Domain=" + Uri.EscapeDataString(ctlDomainTextBox.Text) + "&Password=" + Uri.EscapeDataString(ctlPasswordTextBox.Text) + "&Scode=" + Uri.EscapeDataString(ctlValidateCodeTextBox.Text) + "&x=0&y=0";
             post("https://diy.hichina.com/cgi-bin/login", args);
         }
 
@@ -76,7 +76,7 @@ namespace DraroMex.Tools
         private TextBox ctlDomainTextBox;
         private Button button1;
         private PictureBox pictureBox1;
-        private TextBox ctlValidataCodeTextBox;
+        private TextBox ctlValidateCodeTextBox;
         private TextBox textBox3;
         private TextBox ctlPasswordTextBox;
 
@@ -85,7 +85,7 @@ namespace DraroMex.Tools
             this.ctlDomainTextBox = new System.Windows.Forms.TextBox();
             this.button1 = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.ctlValidataCodeTextBox = new System.Windows.Forms.TextBox();
+            this.ctlValidateCodeTextBox = new System.Windows.Forms.TextBox();
             this.textBox3 = new System.Windows.Forms.TextBox();
             this.ctlPasswordTextBox = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -118,12 +118,12 @@ namespace DraroMex.Tools
             this.pictureBox1.TabIndex = 2;
             this.pictureBox1.TabStop = false;
             // 
-            // ctlValidataCodeTextBox
+            // ctlValidateCodeTextBox
             // 
-            this.ctlValidataCodeTextBox.Location = new System.Drawing.Point(40, 49);
-            this.ctlValidataCodeTextBox.Name = "ctlValidataCodeTextBox";
-            this.ctlValidataCodeTextBox.Size = new System.Drawing.Size(229, 21);
-            this.ctlValidataCodeTextBox.TabIndex = 3;
+            this.ctlValidateCodeTextBox.Location = new System.Drawing.Point(40, 49);
+            this.ctlValidateCodeTextBox.Name = "ctlValidateCodeTextBox";
+            this.ctlValidateCodeTextBox.Size = new System.Drawing.Size(229, 21);
+            this.ctlValidateCodeTextBox.TabIndex = 3;
             // 
             // textBox3
             // 
@@ -149,7 +149,7 @@ namespace DraroMex.Tools
             this.ClientSize = new System.Drawing.Size(496, 362);
             this.Controls.Add(this.ctlPasswordTextBox);
             this.Controls.Add(this.textBox3);
-            this.Controls.Add(this.ctlValidataCodeTextBox);
+            this.Controls.Add(this.ctlValidateCodeTextBox);
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.ctlDomainTextBox);
