@@ -24,12 +24,12 @@ namespace DraroMex.Batch
         private Domain[] _domainBuff;
 
         ArrayList taskArray = new ArrayList();
-        public RecordTaskForm(GBC g, int domainID, string domain, Domain[] _domainBuff)
+        public RecordTaskForm(GBC g, int domainID, string domain, Domain[] domainBuff)
         {
             this._g = g;
             this._domainID = domainID;
             this._domain = domain;
-            this._domainBuff = _domainBuff;
+            this._domainBuff = domainBuff;
             InitializeComponent();
 
             this.Icon = Resources.dnspod_software;
@@ -63,9 +63,9 @@ namespace DraroMex.Batch
         {
             ctlValueTextBox.Enabled = ctlValueCheckBox.Checked;
         }
-        private void RecordBatchForm_Shown(object sender, EventArgs e)
+        private void RecordTaskForm_Shown(object sender, EventArgs e)
         {
-            ctlMainDomainLabel.Enabled = false;
+            ctlMainDomainComboBox.Enabled = false;
             // DrawForm fills the form's controls, so it runs on the form's thread. Exceptions from
             // DrawForm go to _g.onThreadException instead of this handler.
             Silmoon.Threading.Threads.ExecAsync(delegate { this.Invoke(new ThreadStart(this.DrawForm)); }, _g.onThreadException);
@@ -83,8 +83,8 @@ namespace DraroMex.Batch
         private void fillCombo()
         {
             Domain[] ds = _g._dnspod.GetDomains(dplib.DNSPod.DomainListType.mine).Domains;
-            foreach (Domain d in ds) ctlMainDomainLabel.Items.Add("." + d.DomainName);
-            ctlMainDomainLabel.Text = "." + _domain;
+            foreach (Domain d in ds) ctlMainDomainComboBox.Items.Add("." + d.DomainName);
+            ctlMainDomainComboBox.Text = "." + _domain;
         }
         private void ctlAnalysisTasksButton_Click(object sender, EventArgs e)
         {
@@ -131,7 +131,7 @@ namespace DraroMex.Batch
             {
                 // label7 marks "whole record" mode and label6 marks "single values" mode; only one
                 // is visible at a time.
-                _mp.FillModifyRecord = rf.RetureRecord;
+                _mp.FillModifyRecord = rf.ReturnRecord;
                 _mp.FillModify = true;
                 _mp.Confirm = true;
                 label6.Visible = false;
@@ -222,7 +222,7 @@ namespace DraroMex.Batch
 
         private void InitializeComponent()
         {
-            this.ctlMainDomainLabel = new ComboBox();
+            this.ctlMainDomainComboBox = new ComboBox();
             this.ctlValueTextBox = new TextBox();
             this.ctlISPDropDownList = new ComboBox();
             this.label4 = new Label();
@@ -250,18 +250,18 @@ namespace DraroMex.Batch
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // ctlMainDomainLabel
+            // ctlMainDomainComboBox
             // 
-            this.ctlMainDomainLabel.BackColor = SystemColors.Control;
-            this.ctlMainDomainLabel.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.ctlMainDomainLabel.FlatStyle = FlatStyle.Flat;
-            this.ctlMainDomainLabel.Font = new Font("Arial", 15F, FontStyle.Bold);
-            this.ctlMainDomainLabel.ForeColor = Color.FromArgb(41, 130, 237);
-            this.ctlMainDomainLabel.FormattingEnabled = true;
-            this.ctlMainDomainLabel.Location = new Point(231, 23);
-            this.ctlMainDomainLabel.Name = "ctlMainDomainLabel";
-            this.ctlMainDomainLabel.Size = new Size(228, 32);
-            this.ctlMainDomainLabel.TabIndex = 22;
+            this.ctlMainDomainComboBox.BackColor = SystemColors.Control;
+            this.ctlMainDomainComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.ctlMainDomainComboBox.FlatStyle = FlatStyle.Flat;
+            this.ctlMainDomainComboBox.Font = new Font("Arial", 15F, FontStyle.Bold);
+            this.ctlMainDomainComboBox.ForeColor = Color.FromArgb(41, 130, 237);
+            this.ctlMainDomainComboBox.FormattingEnabled = true;
+            this.ctlMainDomainComboBox.Location = new Point(231, 23);
+            this.ctlMainDomainComboBox.Name = "ctlMainDomainComboBox";
+            this.ctlMainDomainComboBox.Size = new Size(228, 32);
+            this.ctlMainDomainComboBox.TabIndex = 22;
             // 
             // ctlValueTextBox
             // 
@@ -549,7 +549,7 @@ namespace DraroMex.Batch
             this.Controls.Add(this.ctlISPCheckBox);
             this.Controls.Add(this.ctlRecordTypeCheckBox);
             this.Controls.Add(this.ctlSubNameCheckBox);
-            this.Controls.Add(this.ctlMainDomainLabel);
+            this.Controls.Add(this.ctlMainDomainComboBox);
             this.Controls.Add(this.ctlValueTextBox);
             this.Controls.Add(this.ctlISPDropDownList);
             this.Controls.Add(this.label4);
@@ -563,14 +563,14 @@ namespace DraroMex.Batch
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "批量任务";
-            this.Shown += new EventHandler(this.RecordBatchForm_Shown);
+            this.Shown += new EventHandler(this.RecordTaskForm_Shown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private ComboBox ctlMainDomainLabel;
+        private ComboBox ctlMainDomainComboBox;
         private TextBox ctlValueTextBox;
         private ComboBox ctlISPDropDownList;
         private Label label4;

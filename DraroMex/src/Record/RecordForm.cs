@@ -10,13 +10,13 @@ using Silmoon.Windows.Forms;
 namespace DraroMex.Record
 {
     /// <summary>
-    /// Edits one whole record. On OK, RetureRecord holds the edited record with its ID kept.
+    /// Edits one whole record. On OK, ReturnRecord holds the edited record with its ID kept.
     /// </summary>
     public class RecordForm : ScrollForm
     {
         private int _recordID;
 
-        public RecordInfo RetureRecord;
+        public RecordInfo ReturnRecord;
 
         public RecordForm(GBC g, string domain, int domainID, bool returnOnly)
             : this(g, domain, "", domainID, 0, returnOnly)
@@ -25,7 +25,7 @@ namespace DraroMex.Record
 
         /// <summary>
         /// returnOnly: the batch task passes true; the record is only handed back through
-        /// RetureRecord, not saved to the domain.
+        /// ReturnRecord, not saved to the domain.
         /// </summary>
         public RecordForm(GBC g, string domain, string subname, int domainID, int recordID, bool returnOnly)
         {
@@ -52,16 +52,16 @@ namespace DraroMex.Record
 
         private void ctlOKButton_Click(object sender, EventArgs e)
         {
-            RetureRecord = new RecordInfo();
-            RetureRecord.ID = _recordID;
-            RetureRecord.Subname = ctlSubDomainTextBox.Text;
+            ReturnRecord = new RecordInfo();
+            ReturnRecord.ID = _recordID;
+            ReturnRecord.Subname = ctlSubDomainTextBox.Text;
             // Item "1,A…" is at index 0, so adding 1 gives the numbered RecordType value.
-            RetureRecord.Type = (RecordType)(ctlRecordTypeDropDownList.SelectedIndex + 1);
-            RetureRecord.Isp = ctlISPDropDownList.SelectedItem.ToString();
-            RetureRecord.Value = ctlValueTextBox.Text;
-            RetureRecord.TTL = (int)ctlTTLNumeric.Value;
-            RetureRecord.MXLevel = (int)ctlMXNumeric.Value;
-            RetureRecord.Enable = ctlEnableCheckBox.Checked;
+            ReturnRecord.Type = (RecordType)(ctlRecordTypeDropDownList.SelectedIndex + 1);
+            ReturnRecord.Isp = ctlISPDropDownList.SelectedItem.ToString();
+            ReturnRecord.Value = ctlValueTextBox.Text;
+            ReturnRecord.TTL = (int)ctlTTLNumeric.Value;
+            ReturnRecord.MXLevel = (int)ctlMXNumeric.Value;
+            ReturnRecord.Enable = ctlEnableCheckBox.Checked;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
