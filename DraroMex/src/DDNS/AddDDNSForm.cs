@@ -12,7 +12,7 @@ namespace DraroMex.DDNS
     public class AddDDNSForm : System.Windows.Forms.Form
     {
         private Silmoon.Net.SmTcp _tcp;
-        private System.Windows.Forms.ComboBox ctlMainDomainLabel;
+        private System.Windows.Forms.ComboBox ctlMainDomainComboBox;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox ctlSubDomainTextBox;
         private System.Windows.Forms.Button ctlSubmitButton;
@@ -30,7 +30,7 @@ namespace DraroMex.DDNS
         
         
 
-        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, ITcpReader clientID)
+        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, ITcpReader tcpReader)
         {
             string strData = _tcp.DataEncoding.GetString(data);
             string[] strSplits = strData.Split(new string[] { "`" }, StringSplitOptions.None);
@@ -41,7 +41,7 @@ namespace DraroMex.DDNS
                 StateFlag st = new StateFlag();
                 st.ID = int.Parse(strSearchSplits[1]);
                 st.StringFlag = strSearchSplits[0];
-                ctlMainDomainLabel.Items.Add(st.StringFlag);
+                ctlMainDomainComboBox.Items.Add(st.StringFlag);
                 arrayUnit.Add(st);
                 #endregion 
             }
@@ -76,7 +76,7 @@ namespace DraroMex.DDNS
             string strId = "0";
             foreach (StateFlag _st in arrayUnit)
             {
-                if (ctlMainDomainLabel.Text == _st.StringFlag)
+                if (ctlMainDomainComboBox.Text == _st.StringFlag)
                 {
                     strId = _st.ID.ToString();
                     break;
@@ -102,24 +102,24 @@ namespace DraroMex.DDNS
 
         private void InitializeComponent()
         {
-            this.ctlMainDomainLabel = new System.Windows.Forms.ComboBox();
+            this.ctlMainDomainComboBox = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
             this.ctlSubDomainTextBox = new System.Windows.Forms.TextBox();
             this.ctlSubmitButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // ctlMainDomainLabel
+            // ctlMainDomainComboBox
             // 
-            this.ctlMainDomainLabel.BackColor = System.Drawing.SystemColors.Control;
-            this.ctlMainDomainLabel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.ctlMainDomainLabel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.ctlMainDomainLabel.Font = new System.Drawing.Font("Arial", 15F, System.Drawing.FontStyle.Bold);
-            this.ctlMainDomainLabel.ForeColor = System.Drawing.Color.FromArgb(41, 130, 237);
-            this.ctlMainDomainLabel.FormattingEnabled = true;
-            this.ctlMainDomainLabel.Location = new System.Drawing.Point(185, 11);
-            this.ctlMainDomainLabel.Name = "ctlMainDomainLabel";
-            this.ctlMainDomainLabel.Size = new System.Drawing.Size(228, 32);
-            this.ctlMainDomainLabel.TabIndex = 17;
+            this.ctlMainDomainComboBox.BackColor = System.Drawing.SystemColors.Control;
+            this.ctlMainDomainComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ctlMainDomainComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ctlMainDomainComboBox.Font = new System.Drawing.Font("Arial", 15F, System.Drawing.FontStyle.Bold);
+            this.ctlMainDomainComboBox.ForeColor = System.Drawing.Color.FromArgb(41, 130, 237);
+            this.ctlMainDomainComboBox.FormattingEnabled = true;
+            this.ctlMainDomainComboBox.Location = new System.Drawing.Point(185, 11);
+            this.ctlMainDomainComboBox.Name = "ctlMainDomainComboBox";
+            this.ctlMainDomainComboBox.Size = new System.Drawing.Size(228, 32);
+            this.ctlMainDomainComboBox.TabIndex = 17;
             // 
             // label1
             // 
@@ -157,7 +157,7 @@ namespace DraroMex.DDNS
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(424, 102);
             this.Controls.Add(this.ctlSubmitButton);
-            this.Controls.Add(this.ctlMainDomainLabel);
+            this.Controls.Add(this.ctlMainDomainComboBox);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.ctlSubDomainTextBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

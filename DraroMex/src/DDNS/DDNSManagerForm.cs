@@ -32,7 +32,7 @@ namespace DraroMex.DDNS
             Show();
         }
 
-        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, ITcpReader clientID)
+        private void _tcp_OnReceivedData(Silmoon.Net.TcpStruct localTcpInfo, Silmoon.Net.TcpStruct remoteTcpInfo, byte[] data, ITcpReader tcpReader)
         {
             string dataString = _tcp.DataEncoding.GetString(data);
             // Messages are backtick-separated fields; field 0 picks the handler. Only "system"
@@ -41,34 +41,34 @@ namespace DraroMex.DDNS
             switch (cmdArr[0])
             {
                 case "system":
-                    __system(dataString, cmdArr, clientID);
+                    __system(dataString, cmdArr, tcpReader);
                     break;
             }
         }
-        private void __system(string dataString, string[] cmdArr, ITcpReader clientID)
+        private void __system(string dataString, string[] cmdArr, ITcpReader tcpReader)
         {
             switch (cmdArr[1])
             {
                 case "action":
-                    __system_action(dataString, cmdArr, clientID);
+                    __system_action(dataString, cmdArr, tcpReader);
                     break;
                 case "list":
-                    __system_list(dataString, cmdArr, clientID);
+                    __system_list(dataString, cmdArr, tcpReader);
                     break;
                 case "info":
-                    __system_info(dataString, cmdArr, clientID);
+                    __system_info(dataString, cmdArr, tcpReader);
                     break;
                 case "message":
-                    __system_message(dataString, cmdArr, clientID);
+                    __system_message(dataString, cmdArr, tcpReader);
                     break;
                 case "text":
-                    __system_text(dataString, cmdArr, clientID);
+                    __system_text(dataString, cmdArr, tcpReader);
                     break;
             }
 
         }
 
-        private void __system_text(string dataString, string[] cmdArr, ITcpReader clientID)
+        private void __system_text(string dataString, string[] cmdArr, ITcpReader tcpReader)
         {
             switch (cmdArr[2])
             {
@@ -87,7 +87,7 @@ namespace DraroMex.DDNS
                     break;
             }
         }
-        private void __system_message(string dataString, string[] cmdArr, ITcpReader clientID)
+        private void __system_message(string dataString, string[] cmdArr, ITcpReader tcpReader)
         {
             switch (cmdArr[2])
             {
@@ -109,7 +109,7 @@ namespace DraroMex.DDNS
                     break;
             }
         }
-        private void __system_info(string dataString, string[] cmdArr, ITcpReader clientID)
+        private void __system_info(string dataString, string[] cmdArr, ITcpReader tcpReader)
         {
             switch (cmdArr[2].Split(':')[0])
             {
@@ -128,17 +128,17 @@ namespace DraroMex.DDNS
                     break;
             }
         }
-        private void __system_list(string dataString, string[] cmdArr, ITcpReader clientID)
+        private void __system_list(string dataString, string[] cmdArr, ITcpReader tcpReader)
         {
             switch (cmdArr[2])
             {
                 case "ddnsunit":
-                    __system_list_ddnsunit(dataString, cmdArr, clientID);
+                    __system_list_ddnsunit(dataString, cmdArr, tcpReader);
                     break;
             }
 
         }
-        private void __system_list_ddnsunit(string dataString, string[] cmdArr, ITcpReader clientID)
+        private void __system_list_ddnsunit(string dataString, string[] cmdArr, ITcpReader tcpReader)
         {
             // The payload is tab-separated with at least four fields. Fields are reordered to fit
             // the columns: field 2 is the host name, 0 the domain, 3 the TTL and 1 the DomainID.
@@ -146,7 +146,7 @@ namespace DraroMex.DDNS
 
             listView1.Items.Add(new ListViewItem(new string[] { unit[2], unit[0], unit[3], unit[1] }));
         }
-        private void __system_action(string dataString, string[] cmdArr, ITcpReader clientID)
+        private void __system_action(string dataString, string[] cmdArr, ITcpReader tcpReader)
         {
             switch (cmdArr[2])
             {
@@ -201,8 +201,8 @@ namespace DraroMex.DDNS
 
         private void 登陆帐户LToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AccountSetForm accout = new AccountSetForm(_g, _tcp);
-            if (accout.ShowDialog() == DialogResult.OK)
+            AccountSetForm account = new AccountSetForm(_g, _tcp);
+            if (account.ShowDialog() == DialogResult.OK)
             {
                 MessageBox.Show("设置成功！", "_msg", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 RefreshControl(true);

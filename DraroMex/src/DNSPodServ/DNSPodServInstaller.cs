@@ -46,13 +46,13 @@ namespace DraroMex.DNSPodServ
             // Disabled first so a second click cannot start another run while the worker thread is
             // busy.
             button1.Enabled = false;
-            Threads.ExecAsync(new ThreadStart(t));
+            Threads.ExecAsync(new ThreadStart(InstallOrUninstall));
         }
         /// <summary>
         /// Runs off the UI thread; every exception is swallowed, so a failed run leaves the button
         /// disabled with its last status text.
         /// </summary>
-        private void t()
+        private void InstallOrUninstall()
         {
             try
             {

@@ -86,22 +86,22 @@ namespace DraroMex.Manager
         private void openDomainInThread()
         {
             string id = "0";
-            var websocket = new SmTcp();
-            websocket.UseBlockRead = true;
+            var tcp = new SmTcp();
+            tcp.UseBlockRead = true;
             string domain = ctlDomainTextBox.Text;
             // The domain is spliced into a message that uses '`' and '|' as field separators, so
             // input holding either is refused and the lookup is treated as not found.
             bool domainIsSafe = domain == null || (domain.IndexOf('`') < 0 && domain.IndexOf('|') < 0);
-            if(domainIsSafe && websocket.ConnectTo(System.Net.Dns.GetHostAddresses(System.Configuration.ConfigurationManager.AppSettings["EventServerHost"])[0], 45786).Success)
+            if(domainIsSafe && tcp.ConnectTo(System.Net.Dns.GetHostAddresses(System.Configuration.ConfigurationManager.AppSettings["EventServerHost"])[0], 45786).Success)
             {
-                websocket.SendString("receive message");
-                Invoke(new EventHandler(ShowStatus), new object[] { websocket.DataEncoding.GetString(websocket.Read(20, 100)), null });
-                websocket.SendString("message`message:getdata|getidbydomain|"+domain+"`to:dnspoddataresponser`from:draromex`result:singleQuery");
-                Invoke(new EventHandler(ShowStatus), new object[] { websocket.DataEncoding.GetString(websocket.Read(20, 100)), null });
-                Invoke(new EventHandler(ShowStatus), new object[] { websocket.DataEncoding.GetString(websocket.Read(20, 100)), null });
+                tcp.SendString("receive message");
+                Invoke(new EventHandler(ShowStatus), new object[] { tcp.DataEncoding.GetString(tcp.Read(20, 100)), null });
+                tcp.SendString("message`message:getdata|getidbydomain|"+domain+"`to:dnspoddataresponser`from:draromex`result:singleQuery");
+                Invoke(new EventHandler(ShowStatus), new object[] { tcp.DataEncoding.GetString(tcp.Read(20, 100)), null });
+                Invoke(new EventHandler(ShowStatus), new object[] { tcp.DataEncoding.GetString(tcp.Read(20, 100)), null });
                 // The fourth read is taken as the lookup reply; the earlier reads only update the
                 // status label.
-                string str = websocket.DataEncoding.GetString(websocket.Read(20, 100));
+                string str = tcp.DataEncoding.GetString(tcp.Read(20, 100));
                 Invoke(new EventHandler(ShowStatus), new object[] { str, null });
                 MessageStruct message=new MessageStruct (str);
                 string[]newargs = message.message.Split(new char[] { '|' });
@@ -115,7 +115,7 @@ namespace DraroMex.Manager
                     }
                 }
             }
-            websocket.Dispose();
+            tcp.Dispose();
             // An id of "0" means no usable reply, whether from a failed connect, rejected input or
             // a mismatched answer.
             if (id == "0") Invoke(new MethodInvoker(delegate { MessageBox.Show(this, "没有这个域名！"); }));
