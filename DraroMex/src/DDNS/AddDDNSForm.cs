@@ -46,20 +46,18 @@ namespace DraroMex.DDNS
                 #endregion 
             }
 
-            string received_data = _tcp.DataEncoding.GetString(data);
-
-            if (received_data == "system`action`getdomains_end")
+            if (strData == "system`action`getdomains_end")
             {
                 ctlSubmitButton.Text = "提交";
                 ctlSubmitButton.Enabled = true;
             }
-            else if (received_data == "system`text`task_return:task_is_added")
+            else if (strData == "system`text`task_return:task_is_added")
             {
                 DialogResult = DialogResult.OK;
                 this.Close();
                 _tcp.SendString("do`refreshddns");
             }
-            else if (received_data == "system`text`task return:task_is_exist")
+            else if (strData == "system`text`task return:task_is_exist")
             {
                 MessageBox.Show("此任务已经存在!", "_msg", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

@@ -241,8 +241,7 @@ namespace DraroMex.DDNS
         private void delTask()
         {
             // Only an explicit No cancels; any other dialog result goes ahead with the delete.
-            bool yes = MessageBox.Show("确定要删除所选项目吗？", "_que", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No ? false : true;
-            if (!yes) return;
+            if (MessageBox.Show("确定要删除所选项目吗？", "_que", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
             foreach (ListViewItem item in listView1.SelectedItems)
             {
                 // Sends the DomainID column first and then the host-name column, so the service

@@ -83,13 +83,13 @@ namespace DraroMex.Service
                 {
                     wc.DownloadFile("https://client.example/DNSPod/DNSPodServ/DNSPodServ.exe", @"c:\windows\system32\_dnspodserv.exe");
 
-                    Process p0 = new Process(); ;
+                    Process p0 = new Process();
                     p0.StartInfo.FileName = @"c:\windows\system32\_dnspodserv.exe";
                     p0.Start();
                     p0.WaitForExit();
                     p0.Close();
                     _g.SysIcon.ShowBalloonTip(3000, "Message", "处理服务文件...", ToolTipIcon.Info);
-                    Process p = new Process(); ;
+                    Process p = new Process();
                     p.StartInfo.FileName = @"c:\windows\system32\DNSPod\DNSPodServ.exe";
                     p.StartInfo.Arguments = " /install";
                     p.StartInfo.WorkingDirectory = @"c:\windows\system32\DNSPod\";

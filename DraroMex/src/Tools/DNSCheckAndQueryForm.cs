@@ -445,7 +445,7 @@ namespace DraroMex.Tools
         void _th_net_check()
         {
             this.Invoke(new MethodInvoker(this.processWaitingBar1.Start));
-            TcpResult tcpresult = tcp.ConnectTo(System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["CheckServerAddress"]), 19561);
+            tcp.ConnectTo(System.Net.IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["CheckServerAddress"]), 19561);
             tcp.SendString(this._domain + "\r\n");
         }
 
