@@ -99,11 +99,6 @@ namespace DraroMex.DNSPodServ
 
         #region Windows 窗体设计器生成的代码
 
-        /// <summary>
-        /// 设计器支持所需的方法 - 不要
-        /// 使用代码编辑器修改此方法的内容。
-        /// </summary>
-        #region UI
         private Button ctlCloseButton;
         private TextBox ctlHostTextBox;
         private ComboBox ctlDomainCombo;
@@ -112,6 +107,10 @@ namespace DraroMex.DNSPodServ
         private Button ctlSubmitButton;
         private CheckBox ctlEnableCheckBox;
 
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
         private void InitializeComponent()
         {
             this.ctlCloseButton = new System.Windows.Forms.Button();
@@ -242,7 +241,6 @@ namespace DraroMex.DNSPodServ
             this.PerformLayout();
 
         }
-        #endregion
         #endregion
 
         #endregion
