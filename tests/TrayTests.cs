@@ -54,6 +54,11 @@ namespace DraroMex.Tests
             using (TcpClient client = new TcpClient("127.0.0.1", 45783))
                 client.GetStream().Write(Encoding.UTF8.GetBytes("exitapp"), 0, 7);
             Assert.True(host.WaitForExit(10000), "exitapp did not end the message loop");
+
+            // The tray's poll thread lives as long as its process, here the test run's: with its icon
+            // hidden (on the forms' thread, which made it) it no longer touches a window when a later
+            // test turns the cross-thread check on.
+            Assert.True(new FormHost(() => icon.Visible = false).WaitForExit(5000));
         }
     }
 }
